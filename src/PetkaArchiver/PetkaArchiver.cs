@@ -1,0 +1,537 @@
+using System;
+using System.Drawing;
+using System.IO;
+
+using Ionic.Zlib;
+
+namespace PetkaArchiver
+{
+    public enum ArchiveType : byte { Empty, Str, Rss, Sto, Mult, LstWad, Flc }
+
+    public class Str
+    {
+        #region Attributes
+
+        public static readonly ArchiveType ArcType = ArchiveType.Str;
+
+        #endregion
+
+        #region Methods
+
+        public static void OpenArchive(string archivePath)
+        {
+            try
+            {
+                Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                if (!DetectArchive())
+                    throw new Exception("Это не STR-архив!");
+
+                Archive.FileName = archivePath;
+
+                // Считывание индекса
+                Op.sr.Position = Op.ReadDword();
+                int count = (int)Op.ReadDword();
+
+                // Создание массива элементов архива
+                Archive.Files = new FileDescription[count];
+                Archive.ArcType = ArcType;
+
+                // Считывание элементов 
+                for (int i = 0; i < count; i++)
+                {
+                    Archive.Files[i] = new FileDescription();
+                    Archive.Files[i].Folder = Archive.ArcFile;
+                    Op.sr.Position += 4;
+                    Archive.Files[i].Offset = Op.ReadDword();
+                    Archive.Files[i].Size = Op.ReadDword();
+                    Archive.Files[i].ArcType = ArcType;
+                }
+                for (int i = 0; i < count; i++)
+                    Archive.Files[i].RelativePath = Op.ReadString();
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                Archive.Clean();
+                return;
+            }
+            finally
+            {
+                if (Op.sr != null)
+                    Op.sr.Close();
+            }
+        }
+
+        public static bool DetectArchive()
+        {
+            Op.sr.Position = 0;
+            return Op.ReadDword() == 0x524F7453; // "StOR"
+        }
+
+        public static bool DetectArchive(string archivePath)
+        {
+            try
+            {
+                Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                return DetectArchive();
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                return false;
+            }
+            finally
+            {
+                if (Op.sr != null)
+                    Op.sr.Close();
+            }
+        }
+
+        public static void PackArchive()
+        {
+            Status.Text = "Приготавливаемся...";
+            // Заполняем индекс
+            int numSkipped = 0;
+            long fileOffset = 8;
+            for (int i = 0; i < Archive.FilesCount; i++)
+            {
+                long fileSize = 0;
+                try
+                {
+                    fileSize = new FileInfo(Archive.Files[i].AbsolutePath).Length;
+                    Archive.Files[i].Offset = fileOffset;
+                    Archive.Files[i].Size = fileSize;
+                    if ((fileOffset += fileSize) > 0xFFFFFFFF) // Максимальнодопустимый размер слишком монстрового шстара
+                    {
+                        Op.ThrowError("Слишком большой объем архива!", "Ошибка", "Прервано - объем архива слишком велик");
+                        return;
+                    }
+                }
+                catch
+                {
+                    Array.Copy(Archive.Files, i + 1, Archive.Files, i, Archive.Files.Length - i - 1);
+                    Array.Resize<FileDescription>(ref Archive.Files, Archive.Files.Length - 1);
+                    numSkipped++;
+                    i--;
+                    continue;
+                }
+            }
+
+            // Проверки
+            if (Op.CheckStopped()) return;
+            
+            // Записываем файлы
+            Status.Maximum = Archive.FilesCount + 2; // 2 - заголовок и окончание
+            Status.Value++;
+            try
+            {
+                Op.sw = new FileStream(Archive.FileName, FileMode.Create, FileAccess.Write, FileShare.Read);
+                // Пишем заголовок
+                Op.sw.Write(new byte[] { 0x53, 0x74, 0x4F, 0x52, 0, 0, 0, 0 }, 0, 8);
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка записи файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка записи файла");
+                return;
+            }
+            for (int i = 0; i < Archive.FilesCount; i++)
+            {
+                Status.Text = "Запись файла " + Archive.Files[i].RelativePath + "...";
+                // Чтение очередного файла в память
+                try
+                {
+                    Op.sr = new FileStream(Archive.Files[i].AbsolutePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                }
+                catch
+                {
+                    Array.Copy(Archive.Files, i + 1, Archive.Files, i, Archive.Files.Length - i - 1);
+                    Array.Resize<FileDescription>(ref Archive.Files, Archive.Files.Length - 1);
+                    numSkipped++;
+                    Status.Maximum--;
+                    fileOffset -= Archive.Files[i].Size;
+                    i--;
+                    continue;
+                }
+                try
+                {
+                    byte[] data = new byte[Op.sr.Length];
+                    Op.sr.Read(data, 0, data.Length);
+                    Op.sr.Close();
+                    Op.sw.Write(data, 0, data.Length);
+                    data = null;
+                }
+                catch // На случай больших файлов, может вызвать System.OutOfMemoryException
+                {
+                    // Используем медленную запись
+                    int blockSize = 16777216; // по 16 Мб
+                    Exception e = Op.WriteBlocks(ref blockSize, Op.sr.Length, 0);
+                    Op.sr.Close();
+                    if (e != null)
+                    {
+                        Op.ThrowError("Ошибка записи файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка записи файла");
+                        return;
+                    }
+                }
+                Status.Value++;
+                if (Op.CheckStopped()) return;
+            }
+            Status.Text = "Завершаем...";
+            // Записываем таблицу
+            try
+            {
+                Op.sw.Position = 4;
+                Op.WriteDword(fileOffset);
+                Op.sw.Position = fileOffset;
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка записи файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка записи файла");
+                return;
+            }
+            try
+            {
+                // Записываем индекс
+                Op.WriteDword(Archive.FilesCount);
+                for (int i = 0; i < Archive.FilesCount; i++)
+                {
+                    Op.sw.Write(new byte[4], 0, 4);
+                    Op.WriteDword(Archive.Files[i].Offset);
+                    Op.WriteDword(Archive.Files[i].Size);
+                }
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка записи файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка записи файла");
+                return;
+            }
+
+            if (Op.CheckStopped()) return;
+
+            // Записываем имена файлов
+            for (int i = 0; i < Archive.FilesCount; i++)
+            {
+                try
+                {
+                    for (int j = 0; j < Archive.Files[i].RelativePath.Length; j++)
+                        Op.sw.WriteByte((byte)Archive.Files[i].RelativePath[j]);
+                    Op.sw.WriteByte((byte)'\0');
+                }
+                catch (Exception e)
+                {
+                    Op.ThrowError("Ошибка записи файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка записи файла");
+                    return;
+                }
+            }
+
+            // Финальная подготовка
+            Op.sw.Close();
+            Status.Value++;
+        }
+
+        public static void UnpackArchive(string archivePath, string folderPath, int index, int count)
+        {
+            Status.Text = "Открываем архив " + archivePath + "...";
+            // Открытие архива
+            try
+            {
+                Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                return;
+            }
+            // Проверка типа архива
+            if (!DetectArchive())
+            {
+                Op.ThrowError("Это не STR-архив!", "Ошибка", "Прервано");
+                return;
+            }
+
+            // Считывание индекса
+            Op.sr.Position = Op.ReadDword();
+            int num = (int)Op.ReadDword();
+            long[] sizes = new long[num];
+            for (int i = 0; i < num; i++)
+            {
+                Op.sr.Position += 8;
+                sizes[i] = Op.ReadDword();
+            }
+
+            // Проверки
+            if (Op.CheckStopped()) return;
+            
+            // Подготовка
+            Status.Maximum = (num + 2) * count;
+            Status.Value = (num + 2) * index + 1;
+            
+            // Извлечение файлов
+            long nameStart = 0, fileStart = 8;
+            for (int i = 0; i < num; i++)
+            {
+                string fileName = Op.ReadString();
+                Status.Text = "Извлечение файла " + fileName + "...";
+
+                // Файлы с путём за пределами папки назначения пропускаем
+                if (!IsInsideFolder(folderPath, fileName))
+                {
+                    nameStart = Op.sr.Position;
+                    fileStart += sizes[i];
+                    Status.Value++;
+                    if (Op.CheckStopped()) return;
+                    Op.sr.Position = nameStart;
+                    continue;
+                }
+                
+                // Подготовка пути к файлу, если нужно, то создание папок
+                Op.CreateDirectories(folderPath, fileName);
+
+                // Выход на нужное место, запись файла
+                nameStart = Op.sr.Position;
+                Op.sr.Position = fileStart;
+                try
+                {
+                    Op.sw = new FileStream(folderPath + "\\" + fileName, FileMode.Create, FileAccess.Write, FileShare.Read);
+                    // Пробуем быструю запись
+                    byte[] data = new byte[sizes[i]];
+                    Op.sr.Read(data, 0, data.Length);
+                    Op.sw.Write(data, 0, data.Length);
+                    data = null;
+                }
+                catch // На случай больших файлов, может вызвать System.OutOfMemoryException
+                {
+                    // Используем медленную запись
+                    int blockSize = 16777216; // по 16 Мб
+                    Exception e = Op.WriteBlocks(ref blockSize, sizes[i], 0);
+                    if (e != null)
+                    {
+                        Op.ThrowError("Ошибка записи файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка записи файла");
+                        return;
+                    }
+                }
+                finally
+                {
+                    if (Op.sw != null)
+                        Op.sw.Close();
+                }
+
+                Status.Value++;
+                if (Op.CheckStopped()) return;
+
+                // Выходим на таблицу
+                fileStart = Op.sr.Position;
+                Op.sr.Position = nameStart;
+            }
+
+            // Финальная подготовка
+            Op.sr.Close();
+            Status.Value++;
+        }
+
+        private static bool IsInsideFolder(string folderPath, string fileName)
+        {
+            try
+            {
+                string basePath = Path.GetFullPath(folderPath + "\\");
+                string targetPath = Path.GetFullPath(folderPath + "\\" + fileName);
+                return targetPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        #endregion
+    }
+
+    public class Mult
+    {
+        #region Attributes
+
+        public static readonly ArchiveType ArcType = ArchiveType.Mult;
+
+        #endregion
+
+        #region Methods - Static
+
+        public static bool DetectArchive()
+        {
+            Op.sr.Position = 0;
+            int width = (int)Op.ReadDword();
+            int height = (int)Op.ReadDword();
+            if (width <= 0 || height > 4094 || height <= 0) return false;
+            Op.sr.Position = 0x4000;
+            // Доходим до конца индекса
+            while (width-- > 0)
+                Op.sr.Position += Op.ReadDword() + 4;
+            // Старые архивы оканчиваются пролистыванием 0x4000 индекса, 
+            // но новые дополняют последний кадр пустым заголоком FLC
+            return Op.sr.Position == Op.sr.Length ||
+                (Op.sr.Length - Op.sr.Position == 0x50 && Op.ReadDword() == 0x4C);
+        }
+
+        public static bool DetectArchive(string archivePath)
+        {
+            try
+            {
+                Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                return DetectArchive();
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                if (Op.sr != null) Op.sr.Close();
+            }
+        }
+
+        public static void UnpackArchive(string archivePath, string folderPath, int index, int count)
+        {
+            Status.Text = "Открываем архив " + archivePath + "...";
+            // Считывание заголовка
+            int width = 0, height;
+            int[] preBuff;
+            try
+            {
+                Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                if (!DetectArchive())
+                    throw new Exception("Это не MULT!");
+                Op.sr.Position = 0;
+                width = (int)Op.ReadDword();
+                height = (int)Op.ReadDword();
+                // Считывание палитры
+                preBuff = new int[height];
+                for (int i = 0; i < height; i++)
+                    preBuff[i] = (int)Op.ReadDword();
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                return;
+            }
+            
+            // Подготовка
+            Status.Maximum = (width + 2) * count;
+            Status.Value = (width + 2) * index + 1;
+            Op.sr.Position = 0x4000;
+            int k = 0;
+            if (Op.CheckStopped()) return;
+
+            // Извлечение файлов
+            while (width-- > 0)
+            {
+                // Создание пути и файла
+                string currentFile = Path.GetFileNameWithoutExtension(archivePath) + "." + k.ToString("D4") + ".bmp";
+                Status.Text = "Извлечение файла " + currentFile + "...";
+                currentFile = folderPath + "\\" + currentFile;
+
+                // Считывание заголовков
+                ZlibStream zStream = null;
+                MemoryStream inBuffer = new MemoryStream();
+                MemoryStream buffer2 = new MemoryStream();
+                int bufferHeight, bufferWidth;
+                long ret, backupPosition;
+                try
+                {
+                    long archiveSize = Op.ReadDword() - 0x44; // -0x44 там, вроде как, не шибко нужный кусок, с которым инфложка не проходит
+                    backupPosition = Op.sr.Position + 0x44;
+                    ret = backupPosition + archiveSize;
+                    Op.sr.Position += 60;
+                    bufferHeight = (int)Op.ReadDword();
+                    bufferWidth = (int)Op.ReadDword();
+                    // Bеребываем ненужные заголовки
+                    if (archiveSize < 0 || bufferHeight <= 0 || bufferWidth <= 0)
+                    {
+                        Op.sr.Position = ret;
+                        Status.Value++;
+                        continue;
+                    }
+                    // Пишем в отдельный поток ТОЛЬКО УПАКОВАННЫЙ AKK
+                    byte[] buffer = new byte[archiveSize];
+                    Op.sr.Read(buffer, 0, buffer.Length);
+                    buffer2.Write(buffer, 0, buffer.Length);
+                    buffer2.Position = 0;
+                    buffer = null;
+                }
+                catch (Exception e)
+                {
+                    Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                    return;
+                }
+                
+                // Проверки
+                if (Op.CheckStopped()) return;
+                
+                // Распаковка пикселей
+                try
+                {
+                    zStream = new ZlibStream(buffer2, false);
+                    byte[] buffer = new byte[8*1024];
+                    int read;
+                    while ((read = zStream.Read(buffer, 0, buffer.Length)) > 0)
+                        inBuffer.Write(buffer, 0, read);
+                    inBuffer.Position = 0;
+                    buffer = null;
+                }
+                catch // Неупакованные данные не нужны, потому просто пропускаем
+                {
+                    Status.Value++;
+                    if(inBuffer!=null)
+                        inBuffer.Close();
+                    Op.sr.Position = ret;
+                    continue;
+                }
+                finally
+                {
+                    if (zStream != null)
+                        zStream.Close();
+                }
+                
+                // Проверки
+                if (Op.CheckStopped()) return;
+                
+                int pixelsLeft = bufferHeight * bufferWidth;
+                try
+                {
+                    // Пишем заголовок
+                    Op.WriteBmpHeader(currentFile, bufferWidth, bufferHeight, 32);
+                    // Заполняем бмп
+                    while (pixelsLeft > 0)
+                    {
+                        int incolor = inBuffer.ReadByte();
+                        int inlight = inBuffer.ReadByte();
+                        if (incolor < 0 || inlight < 0) break;
+                        int currentFrame = ((inlight & 15) << 8) | incolor;
+                        while (inlight >= 0 && pixelsLeft-- > 0)
+                        {
+                            Op.WriteDword(preBuff[currentFrame]); // Заменяем точку и ищем что там дальше 
+                            inlight -= 16;
+                        }
+                    }
+                    // Финальная подготовка
+                    Op.sw.Close();
+                    inBuffer.Close();
+                    Status.Value++;
+                    k++;
+                }
+                catch (Exception e)
+                {
+                    Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                    return;
+                }
+                
+                // Проверки
+                if (Op.CheckStopped()) return;
+            }
+
+            // Финальная подготовка
+            Op.sr.Close();
+            Status.Value++;
+        }
+
+        #endregion
+    }
+}
