@@ -328,7 +328,7 @@ namespace PetkaArchiver
             Status.Value++;
         }
 
-        private static bool IsInsideFolder(string folderPath, string fileName)
+        internal static bool IsInsideFolder(string folderPath, string fileName)
         {
             try
             {
@@ -468,7 +468,7 @@ namespace PetkaArchiver
                 // Распаковка пикселей
                 try
                 {
-                    zStream = new ZlibStream(buffer2, false);
+                    zStream = new ZlibStream(buffer2, CompressionMode.Decompress, false);
                     byte[] buffer = new byte[8*1024];
                     int read;
                     while ((read = zStream.Read(buffer, 0, buffer.Length)) > 0)
@@ -530,6 +530,237 @@ namespace PetkaArchiver
             // Финальная подготовка
             Op.sr.Close();
             Status.Value++;
+        }
+
+        #endregion
+    }
+
+    public class Flc
+    {
+        #region Attributes
+
+        public static readonly ArchiveType ArcType = ArchiveType.Flc;
+
+        #endregion
+
+        #region Methods - Static
+
+        public static bool DetectArchive()
+        {
+            Op.sr.Position = 4;
+            int magic = Op.ReadWord();
+            return magic == 0xAF12 || magic == 0xAF11; // FLC или старый FLI
+        }
+
+        public static bool DetectArchive(string archivePath)
+        {
+            try
+            {
+                Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                return DetectArchive();
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                if (Op.sr != null) Op.sr.Close();
+            }
+        }
+
+        public static void UnpackArchive(string archivePath, string folderPath, int index, int count)
+        {
+            Status.Text = "Открываем архив " + archivePath + "...";
+            // Считывание заголовка
+            int frames, width, height;
+            long position;
+            try
+            {
+                Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                if (!DetectArchive())
+                    throw new Exception("Это не FLC!");
+                Op.sr.Position = 4;
+                bool fli = Op.ReadWord() == 0xAF11;
+                frames = Op.ReadWord(); // Без последнего кадра кольца
+                width = Op.ReadWord();
+                height = Op.ReadWord();
+                Op.sr.Position = 80;
+                position = fli ? 128 : Op.ReadDword();
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                return;
+            }
+
+            // Подготовка
+            Status.Maximum = (frames + 2) * count;
+            Status.Value = (frames + 2) * index + 1;
+            if (Op.CheckStopped()) return;
+
+            // Каждый кадр меняет точки и палитру предыдущего
+            byte[] pixels = new byte[width * height];
+            int[] palette = new int[256];
+            int k = 0;
+            while (k < frames)
+            {
+                string currentFile = Path.GetFileNameWithoutExtension(archivePath) + "." + k.ToString("D4") + ".bmp";
+                Status.Text = "Извлечение файла " + currentFile + "...";
+                try
+                {
+                    Op.sr.Position = position;
+                    long size = Op.ReadDword();
+                    int type = Op.ReadWord();
+                    if (size < 6)
+                        throw new Exception("Неверный размер блока!");
+                    position += size;
+                    // Прочие блоки (например, префикс 0xF100) пропускаем
+                    if (type != 0xF1FA)
+                        continue;
+                    int chunks = Op.ReadWord();
+                    Op.sr.Position += 8;
+                    while (chunks-- > 0)
+                    {
+                        long chunkStart = Op.sr.Position;
+                        long chunkSize = Op.ReadDword();
+                        int chunkType = Op.ReadWord();
+                        byte[] data = new byte[chunkSize - 6];
+                        if (Op.sr.Read(data, 0, data.Length) < data.Length)
+                            throw new EndOfStreamException();
+                        DecodeChunk(chunkType, data, pixels, palette, width);
+                        Op.sr.Position = chunkStart + chunkSize;
+                    }
+
+                    // Пишем кадр
+                    Op.WriteBmpHeader(folderPath + "\\" + currentFile, width, height, 32);
+                    for (int i = 0; i < pixels.Length; i++)
+                        Op.WriteDword(palette[pixels[i]]);
+                    Op.sw.Close();
+                }
+                catch (Exception e)
+                {
+                    Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                    return;
+                }
+                Status.Value++;
+                k++;
+
+                // Проверки
+                if (Op.CheckStopped()) return;
+            }
+
+            // Финальная подготовка
+            Op.sr.Close();
+            Status.Value++;
+        }
+
+        private static int ReadWord(byte[] data, ref int p)
+        {
+            p += 2;
+            return data[p - 2] | data[p - 1] << 8;
+        }
+
+        private static void DecodeChunk(int type, byte[] data, byte[] pixels, int[] palette, int width)
+        {
+            int p = 0;
+            switch (type)
+            {
+                case 4: // COLOR_256
+                case 11: // COLOR_64, значения 0-63
+                    int max = type == 4 ? 255 : 63;
+                    for (int packets = ReadWord(data, ref p), color = 0; packets > 0; packets--)
+                    {
+                        color += data[p++];
+                        int n = data[p++];
+                        if (n == 0)
+                            n = 256;
+                        for (; n > 0; n--, p += 3)
+                            palette[color++] = data[p] * 255 / max << 16 | data[p + 1] * 255 / max << 8 | data[p + 2] * 255 / max;
+                    }
+                    break;
+                case 15: // BYTE_RUN
+                    for (int line = 0; line < pixels.Length; line += width)
+                    {
+                        p++; // Число пакетов не нужно
+                        for (int x = line; x < line + width; )
+                        {
+                            int n = (sbyte)data[p++];
+                            if (n < 0)
+                            {
+                                Array.Copy(data, p, pixels, x, -n);
+                                p -= n;
+                                x -= n;
+                            }
+                            else
+                            {
+                                for (byte value = data[p++]; n > 0; n--)
+                                    pixels[x++] = value;
+                            }
+                        }
+                    }
+                    break;
+                case 12: // DELTA_FLI
+                    for (int line = ReadWord(data, ref p), lines = ReadWord(data, ref p); lines > 0; lines--, line++)
+                    {
+                        for (int packets = data[p++], x = line * width; packets > 0; packets--)
+                        {
+                            x += data[p++];
+                            int n = (sbyte)data[p++];
+                            if (n > 0)
+                            {
+                                Array.Copy(data, p, pixels, x, n);
+                                p += n;
+                                x += n;
+                            }
+                            else
+                            {
+                                for (byte value = data[p++]; n < 0; n++)
+                                    pixels[x++] = value;
+                            }
+                        }
+                    }
+                    break;
+                case 7: // DELTA_FLC
+                    for (int lines = ReadWord(data, ref p), line = 0; lines > 0; lines--, line++)
+                    {
+                        int word;
+                        while (((word = ReadWord(data, ref p)) & 0xC000) != 0)
+                        {
+                            if ((word & 0xC000) == 0xC000)
+                                line -= (short)word; // Пропуск строк
+                            else if ((word & 0xC000) == 0x8000)
+                                pixels[line * width + width - 1] = (byte)word; // Последняя точка строки
+                        }
+                        for (int x = line * width; word > 0; word--)
+                        {
+                            x += data[p++];
+                            int n = (sbyte)data[p++];
+                            if (n > 0)
+                            {
+                                Array.Copy(data, p, pixels, x, 2 * n);
+                                p += 2 * n;
+                                x += 2 * n;
+                            }
+                            else
+                            {
+                                for (; n < 0; n++, x += 2)
+                                {
+                                    pixels[x] = data[p];
+                                    pixels[x + 1] = data[p + 1];
+                                }
+                                p += 2;
+                            }
+                        }
+                    }
+                    break;
+                case 13: // BLACK
+                    Array.Clear(pixels, 0, pixels.Length);
+                    break;
+                case 16: // FLI_COPY
+                    Array.Copy(data, pixels, pixels.Length);
+                    break;
+            }
         }
 
         #endregion

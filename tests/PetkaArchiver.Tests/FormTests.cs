@@ -1,0 +1,73 @@
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PetkaArchiver;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PetkaArchiver.Tests
+{
+    public class FormTests
+    {
+        public FormTests()
+        {
+            Archive.Clean();
+            Status.Stopped = Status.Interrupted = false;
+        }
+
+        private static object Call(Form1 form, string name, params object[] args)
+        {
+            MethodInfo method = typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            object result = method.Invoke(form, args);
+            return name == "AddToList" ? args : result;
+        }
+
+        [Fact]
+        public void StartShowsTitleAndToolbarImages()
+        {
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                Assert.Equal(Status.NameVer, form.Text);
+                ToolStrip toolbar = form.Controls.OfType<ToolStrip>().Single(t => !(t is MenuStrip) && !(t is StatusStrip));
+                ToolStripButton[] buttons = toolbar.Items.OfType<ToolStripButton>().ToArray();
+                Assert.Equal(10, buttons.Length);
+                Assert.All(buttons, b => Assert.NotNull(b.Image));
+            }
+        }
+
+        [Fact]
+        public void AddToListRejectsWideNamesAndDuplicates()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(root);
+            File.WriteAllText(Path.Combine(root, "a.txt"), "a");
+            File.WriteAllText(Path.Combine(root, "b.txt"), "b");
+            Form1 form = new Form1();
+
+            object[] first = (object[])Call(form, "AddToList", new[] { root + "\\a.txt", root + "\\b.txt" }, root, 0, 0);
+            object[] second = (object[])Call(form, "AddToList", new[] { root + "\\A.TXT", root + "\\ж.txt" }, root, 0, 0);
+
+            Assert.Equal(new object[] { 0, 0 }, first.Skip(2));
+            Assert.Equal(new object[] { 1, 1 }, second.Skip(2));
+            Assert.Equal(new[] { "a.txt", "b.txt" }, Archive.Files.Select(f => f.RelativePath));
+            Assert.Equal(root + "\\b.txt", Archive.Files[1].AbsolutePath);
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void BytesInFileChoosesUnitAndTruncatesToOneDecimal()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            Form1 form = new Form1();
+            Assert.Equal("99 Б", Call(form, "BytesInFile", 99L));
+            Assert.Equal("1.5 КБ", Call(form, "BytesInFile", 1536L + 50));
+            Assert.Equal("1.5 МБ", Call(form, "BytesInFile", 1572864L));
+            Assert.Equal("1.5 ГБ", Call(form, "BytesInFile", 1610612736L));
+        }
+    }
+}
