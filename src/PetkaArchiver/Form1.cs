@@ -118,9 +118,7 @@ namespace PetkaArchiver
             // The root is the parent of the chosen folder, so the folder's own name stays in every
             // relative path. For example, choosing C:\Data\Sprites gives root C:\Data and entries
             // like Sprites\a.bmp.
-            string[] temp = rootPathWithoutFolder.Split(new string[] { "\\" }, System.StringSplitOptions.RemoveEmptyEntries);
-
-            AddFolder(path, String.Join("\\", temp, 0, temp.Length - 1), ref WrongFiles, ref IdenticalFiles);
+            AddFolder(path, Path.GetDirectoryName(rootPathWithoutFolder), ref WrongFiles, ref IdenticalFiles);
 
             ListView1.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
             ListView1.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize);
@@ -197,7 +195,7 @@ namespace PetkaArchiver
                 bool IsWrong = false;
                 // Turns an absolute path into one relative to rootPath by removing the prefix plus
                 // a backslash. Paths outside rootPath stay absolute.
-                files[i] = files[i].Replace(rootPath + "\\", "");
+                files[i] = files[i].Replace(rootPath + Path.DirectorySeparatorChar, "").Replace('/', '\\');
 
                 for (int y = 0; y < files[i].Length; y++)
                 {
@@ -272,9 +270,7 @@ namespace PetkaArchiver
             // The root is the directory of the first selected file. For example, C:\Data\a.bmp
             // gives root C:\Data. The dialog returns files from one folder, so all names get the
             // same prefix stripped.
-            string[] temp = dialog.FileNames[0].Split(new string[] { "\\" }, System.StringSplitOptions.RemoveEmptyEntries);
-
-            AddToList(dialog.FileNames, String.Join("\\", temp, 0, temp.Length - 1), ref WrongFiles, ref IdenticalFiles);
+            AddToList(dialog.FileNames, Path.GetDirectoryName(dialog.FileNames[0]), ref WrongFiles, ref IdenticalFiles);
 
             ListView1.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
             ListView1.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
@@ -428,7 +424,7 @@ namespace PetkaArchiver
         private void Help_Click(object sender, EventArgs e)
         {
             if (File.Exists("Readme.txt"))
-                Process.Start("Readme.txt");
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "Readme.txt", Environment.OSVersion.Platform == PlatformID.Unix ? "Readme.txt" : ""); // Mono открывает документы только через xdg-open
             else
                 MessageBox.Show("Файл справки не найден!", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }

@@ -44,18 +44,18 @@ namespace PetkaArchiver.Tests
         public void AddToListRejectsWideNamesAndDuplicates()
         {
             string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(root);
+            Directory.CreateDirectory(Path.Combine(root, "sub"));
             File.WriteAllText(Path.Combine(root, "a.txt"), "a");
-            File.WriteAllText(Path.Combine(root, "b.txt"), "b");
+            File.WriteAllText(Path.Combine(root, "sub", "b.txt"), "b");
             Form1 form = new Form1();
 
-            object[] first = (object[])Call(form, "AddToList", new[] { root + "\\a.txt", root + "\\b.txt" }, root, 0, 0);
-            object[] second = (object[])Call(form, "AddToList", new[] { root + "\\A.TXT", root + "\\ж.txt" }, root, 0, 0);
+            object[] first = (object[])Call(form, "AddToList", new[] { Path.Combine(root, "a.txt"), Path.Combine(root, "sub", "b.txt") }, root, 0, 0);
+            object[] second = (object[])Call(form, "AddToList", new[] { Path.Combine(root, "A.TXT"), Path.Combine(root, "ж.txt") }, root, 0, 0);
 
             Assert.Equal(new object[] { 0, 0 }, first.Skip(2));
             Assert.Equal(new object[] { 1, 1 }, second.Skip(2));
-            Assert.Equal(new[] { "a.txt", "b.txt" }, Archive.Files.Select(f => f.RelativePath));
-            Assert.Equal(root + "\\b.txt", Archive.Files[1].AbsolutePath);
+            Assert.Equal(new[] { "a.txt", "sub\\b.txt" }, Archive.Files.Select(f => f.RelativePath));
+            Assert.Equal(root + "\\sub\\b.txt", Archive.Files[1].AbsolutePath);
             Directory.Delete(root, true);
         }
 
