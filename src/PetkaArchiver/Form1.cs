@@ -118,7 +118,7 @@ namespace PetkaArchiver
             // The root is the parent of the chosen folder, so the folder's own name stays in every
             // relative path. For example, choosing C:\Data\Sprites gives root C:\Data and entries
             // like Sprites\a.bmp.
-            AddFolder(path, Path.GetDirectoryName(rootPathWithoutFolder), ref WrongFiles, ref IdenticalFiles);
+            AddFolder(path, rootPathWithoutFolder.Substring(0, rootPathWithoutFolder.LastIndexOf(Path.DirectorySeparatorChar)), ref WrongFiles, ref IdenticalFiles);
 
             ListView1.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
             ListView1.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize);
@@ -270,7 +270,7 @@ namespace PetkaArchiver
             // The root is the directory of the first selected file. For example, C:\Data\a.bmp
             // gives root C:\Data. The dialog returns files from one folder, so all names get the
             // same prefix stripped.
-            AddToList(dialog.FileNames, Path.GetDirectoryName(dialog.FileNames[0]), ref WrongFiles, ref IdenticalFiles);
+            AddToList(dialog.FileNames, dialog.FileNames[0].Substring(0, dialog.FileNames[0].LastIndexOf(Path.DirectorySeparatorChar)), ref WrongFiles, ref IdenticalFiles);
 
             ListView1.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
             ListView1.Columns[1].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);

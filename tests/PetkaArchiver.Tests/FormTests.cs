@@ -60,6 +60,28 @@ namespace PetkaArchiver.Tests
         }
 
         [Fact]
+        public void AddFolderKeepsItsNameThenDeleteSelectedDropsTheEntry()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string folder = Path.Combine(root, "Sprites");
+            Directory.CreateDirectory(Path.Combine(folder, "deep"));
+            File.WriteAllText(Path.Combine(folder, "a.bmp"), "a");
+            File.WriteAllText(Path.Combine(folder, "deep", "b.bmp"), "b");
+            Form1 form = new Form1();
+
+            Call(form, "AddFolder_Init", folder, folder);
+            Assert.Equal(new[] { "Sprites\\deep\\b.bmp", "Sprites\\a.bmp" }, Archive.Files.Select(f => f.RelativePath));
+            Assert.Equal(root, Archive.Files[0].Folder);
+
+            ListView list = form.Controls.OfType<ListView>().Single();
+            list.Items[0].Selected = true;
+            Call(form, "DeleteSelected_Click", null, System.EventArgs.Empty);
+            Assert.Equal(new[] { "Sprites\\a.bmp" }, Archive.Files.Select(f => f.RelativePath));
+            Assert.Equal("Sprites\\a.bmp", list.Items.Cast<ListViewItem>().Single().Text);
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
         public void BytesInFileChoosesUnitAndTruncatesToOneDecimal()
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
