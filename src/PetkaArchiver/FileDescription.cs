@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace PetkaArchiver
 {
     // Элемент списка файлов или архива
@@ -11,9 +13,10 @@ namespace PetkaArchiver
         public long Size;
         public ArchiveType ArcType;
 
+        // С разделителем системы: так же, как пути из диалогов (под Mono — '/')
         public string AbsolutePath
         {
-            get { return Folder + "\\" + RelativePath; }
+            get { return (Folder + "\\" + RelativePath).Replace('\\', Path.DirectorySeparatorChar); }
         }
 
         #endregion
