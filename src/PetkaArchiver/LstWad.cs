@@ -132,8 +132,10 @@ namespace PetkaArchiver
                 {
                     Op.sw = new FileStream(fName, FileMode.Create, FileAccess.Write, FileShare.Read);
                 }
-                catch
+                catch(Exception err)
                 {
+                    Op.ThrowError("Ошибка записи файла!\n\n" + err.Message, "Ошибка", "Прервано - ошибка записи файла");
+                    return;
                 }
                 try
                 {

@@ -144,11 +144,14 @@ namespace PetkaArchiver
                 }
                 catch
                 {
+                    // Следующие файлы встают на место пропущенного
+                    fileOffset -= Archive.Files[i].Size;
+                    for (int j = i + 1; j < Archive.FilesCount; j++)
+                        Archive.Files[j].Offset -= Archive.Files[i].Size;
                     Array.Copy(Archive.Files, i + 1, Archive.Files, i, Archive.Files.Length - i - 1);
                     Array.Resize<FileDescription>(ref Archive.Files, Archive.Files.Length - 1);
                     numSkipped++;
                     Status.Maximum--;
-                    fileOffset -= Archive.Files[i].Size;
                     i--;
                     continue;
                 }
@@ -156,8 +159,8 @@ namespace PetkaArchiver
                 {
                     byte[] data = new byte[Op.sr.Length];
                     Op.sr.Read(data, 0, data.Length);
-                    Op.sr.Close();
                     Op.sw.Write(data, 0, data.Length);
+                    Op.sr.Close();
                     data = null;
                 }
                 catch // На случай больших файлов, может вызвать System.OutOfMemoryException
@@ -249,13 +252,23 @@ namespace PetkaArchiver
             }
 
             // Считывание индекса
-            Op.sr.Position = Op.ReadDword();
-            int num = (int)Op.ReadDword();
-            long[] sizes = new long[num];
-            for (int i = 0; i < num; i++)
+            int num;
+            long[] sizes;
+            try
             {
-                Op.sr.Position += 8;
-                sizes[i] = Op.ReadDword();
+                Op.sr.Position = Op.ReadDword();
+                num = (int)Op.ReadDword();
+                sizes = new long[num];
+                for (int i = 0; i < num; i++)
+                {
+                    Op.sr.Position += 8;
+                    sizes[i] = Op.ReadDword();
+                }
+            }
+            catch (Exception e)
+            {
+                Op.ThrowError("Ошибка чтения файла!\n\n" + e.Message, "Ошибка", "Прервано - ошибка чтения файла");
+                return;
             }
 
             // Проверки

@@ -173,8 +173,8 @@ namespace PetkaArchiver
                 {
                     byte[] buf = new byte[Op.sr.Length];
                     Op.sr.Read(buf, 0, buf.Length);
-                    Op.sr.Close();
                     Op.sw.Write(buf, 0, buf.Length);
+                    Op.sr.Close();
                     buf = null;
                 }
                 catch
@@ -252,8 +252,10 @@ namespace PetkaArchiver
                 {
                     Op.sw = new FileStream(fName, FileMode.Create, FileAccess.Write, FileShare.Read);
                 }
-                catch
+                catch(Exception err)
                 {
+                    Op.ThrowError("Ошибка записи файла!\n\n" + err.Message, "Ошибка", "Прервано - ошибка записи файла");
+                    return;
                 }
                 try
                 {

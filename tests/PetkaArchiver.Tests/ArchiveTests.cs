@@ -109,6 +109,14 @@ namespace PetkaArchiver.Tests
             Assert.True(Status.Finished);
             Assert.False(Status.Stopped);
             OpenAndExtractAll(path);
+
+            // Файл, который не открылся при записи, пропускается: индекс и смещение второго сдвигаются на его место
+            using (new FileStream(Path.Combine(dir, "src", "a.bin"), FileMode.Open, FileAccess.Read, FileShare.None))
+                path = Pack(Str.ArcType, 0);
+            byte[] data = File.ReadAllBytes(path);
+            int index = BitConverter.ToInt32(data, 4);
+            Assert.Equal(8 + 300, index);
+            Assert.Equal(new[] { 1, 0, 8, 300 }, Enumerable.Range(0, 4).Select(i => BitConverter.ToInt32(data, index + 4 * i)));
         }
 
         [Fact]
