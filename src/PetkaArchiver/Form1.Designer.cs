@@ -80,7 +80,7 @@ namespace PetkaArchiver
             this.ListView1 = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-            this.СontextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.ContextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ContextMenu_Add = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenu_Add_Folder = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenu_Add_Files = new System.Windows.Forms.ToolStripMenuItem();
@@ -97,7 +97,7 @@ namespace PetkaArchiver
             this.MenuStrip1.SuspendLayout();
             this.ToolStrip1.SuspendLayout();
             this.StatusStrip1.SuspendLayout();
-            this.СontextMenuStrip1.SuspendLayout();
+            this.ContextMenuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // MenuStrip1
@@ -521,7 +521,7 @@ namespace PetkaArchiver
             this.ListView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1,
             this.columnHeader2});
-            this.ListView1.ContextMenuStrip = this.СontextMenuStrip1;
+            this.ListView1.ContextMenuStrip = this.ContextMenuStrip1;
             this.ListView1.Location = new System.Drawing.Point(0, 54);
             this.ListView1.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.ListView1.Name = "ListView1";
@@ -539,17 +539,17 @@ namespace PetkaArchiver
             // 
             this.columnHeader2.Text = "Размер";
             // 
-            // СontextMenuStrip1
+            // ContextMenuStrip1
             // 
-            this.СontextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ContextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ContextMenu_Add,
             this.ContextMenu_Extract,
             this.ContextMenu_Delete,
             this.ContextMenu_Separator1,
             this.ContextMenu_SelectAll,
             this.ContextMenu_Deselect});
-            this.СontextMenuStrip1.Name = "СontextMenuStrip1";
-            this.СontextMenuStrip1.Size = new System.Drawing.Size(212, 120);
+            this.ContextMenuStrip1.Name = "ContextMenuStrip1";
+            this.ContextMenuStrip1.Size = new System.Drawing.Size(212, 120);
             // 
             // ContextMenu_Add
             // 
@@ -677,7 +677,7 @@ namespace PetkaArchiver
             this.ToolStrip1.PerformLayout();
             this.StatusStrip1.ResumeLayout(false);
             this.StatusStrip1.PerformLayout();
-            this.СontextMenuStrip1.ResumeLayout(false);
+            this.ContextMenuStrip1.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -733,7 +733,7 @@ namespace PetkaArchiver
         private System.Windows.Forms.ToolStripStatusLabel StatusLabel1;
         private System.Windows.Forms.ToolStripMenuItem Menu_File_Cancel;
         private System.Windows.Forms.ToolStripSeparator Menu_File_Separator3;
-        private System.Windows.Forms.ContextMenuStrip СontextMenuStrip1;
+        private System.Windows.Forms.ContextMenuStrip ContextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem ContextMenu_Add;
         private System.Windows.Forms.ToolStripMenuItem ContextMenu_Add_Folder;
         private System.Windows.Forms.ToolStripMenuItem ContextMenu_Add_Files;
