@@ -371,12 +371,12 @@ namespace PetkaArchiver
         public static bool DetectArchive()
         {
             Op.sr.Position = 0;
-            int width = (int)Op.ReadDword();
-            int height = (int)Op.ReadDword();
-            if (width <= 0 || height > 4094 || height <= 0) return false;
+            int frames = (int)Op.ReadDword();
+            int colors = (int)Op.ReadDword();
+            if (frames <= 0 || colors > 4094 || colors <= 0) return false;
             Op.sr.Position = 0x4000;
             // Доходим до конца индекса
-            while (width-- > 0)
+            while (frames-- > 0)
                 Op.sr.Position += Op.ReadDword() + 4;
             // Старые архивы оканчиваются пролистыванием 0x4000 индекса, 
             // но новые дополняют последний кадр пустым заголоком FLC
@@ -405,20 +405,20 @@ namespace PetkaArchiver
         {
             Status.Text = "Открываем архив " + archivePath + "...";
             // Считывание заголовка
-            int width = 0, height;
-            int[] preBuff;
+            int frames = 0, colors;
+            int[] palette;
             try
             {
                 Op.sr = new FileStream(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 if (!DetectArchive())
                     throw new Exception("Это не MULT!");
                 Op.sr.Position = 0;
-                width = (int)Op.ReadDword();
-                height = (int)Op.ReadDword();
+                frames = (int)Op.ReadDword();
+                colors = (int)Op.ReadDword();
                 // Считывание палитры
-                preBuff = new int[height];
-                for (int i = 0; i < height; i++)
-                    preBuff[i] = (int)Op.ReadDword();
+                palette = new int[colors];
+                for (int i = 0; i < colors; i++)
+                    palette[i] = (int)Op.ReadDword();
             }
             catch (Exception e)
             {
@@ -427,14 +427,14 @@ namespace PetkaArchiver
             }
             
             // Подготовка
-            Status.Maximum = (width + 2) * count;
-            Status.Value = (width + 2) * index + 1;
+            Status.Maximum = (frames + 2) * count;
+            Status.Value = (frames + 2) * index + 1;
             Op.sr.Position = 0x4000;
             int k = 0;
             if (Op.CheckStopped()) return;
 
             // Извлечение файлов
-            while (width-- > 0)
+            while (frames-- > 0)
             {
                 // Создание пути и файла
                 string currentFile = Path.GetFileNameWithoutExtension(archivePath) + "." + k.ToString("D4") + ".bmp";
@@ -443,30 +443,29 @@ namespace PetkaArchiver
 
                 // Считывание заголовков
                 ZlibStream zStream = null;
-                MemoryStream inBuffer = new MemoryStream();
-                MemoryStream buffer2 = new MemoryStream();
+                MemoryStream unpackedBuffer = new MemoryStream();
+                MemoryStream packedBuffer = new MemoryStream();
                 int bufferHeight, bufferWidth;
-                long ret, backupPosition;
+                long nextFrame;
                 try
                 {
-                    long archiveSize = Op.ReadDword() - 0x44; // -0x44 там, вроде как, не шибко нужный кусок, с которым инфложка не проходит
-                    backupPosition = Op.sr.Position + 0x44;
-                    ret = backupPosition + archiveSize;
+                    long packedSize = Op.ReadDword() - 0x44; // -0x44 там, вроде как, не шибко нужный кусок, с которым инфложка не проходит
+                    nextFrame = Op.sr.Position + 0x44 + packedSize;
                     Op.sr.Position += 60;
                     bufferHeight = (int)Op.ReadDword();
                     bufferWidth = (int)Op.ReadDword();
                     // Bеребываем ненужные заголовки
-                    if (archiveSize < 0 || bufferHeight <= 0 || bufferWidth <= 0)
+                    if (packedSize < 0 || bufferHeight <= 0 || bufferWidth <= 0)
                     {
-                        Op.sr.Position = ret;
+                        Op.sr.Position = nextFrame;
                         Status.Value++;
                         continue;
                     }
                     // Пишем в отдельный поток ТОЛЬКО УПАКОВАННЫЙ AKK
-                    byte[] buffer = new byte[archiveSize];
+                    byte[] buffer = new byte[packedSize];
                     Op.sr.Read(buffer, 0, buffer.Length);
-                    buffer2.Write(buffer, 0, buffer.Length);
-                    buffer2.Position = 0;
+                    packedBuffer.Write(buffer, 0, buffer.Length);
+                    packedBuffer.Position = 0;
                     buffer = null;
                 }
                 catch (Exception e)
@@ -481,20 +480,20 @@ namespace PetkaArchiver
                 // Распаковка пикселей
                 try
                 {
-                    zStream = new ZlibStream(buffer2, CompressionMode.Decompress, false);
+                    zStream = new ZlibStream(packedBuffer, CompressionMode.Decompress, false);
                     byte[] buffer = new byte[8*1024];
                     int read;
                     while ((read = zStream.Read(buffer, 0, buffer.Length)) > 0)
-                        inBuffer.Write(buffer, 0, read);
-                    inBuffer.Position = 0;
+                        unpackedBuffer.Write(buffer, 0, read);
+                    unpackedBuffer.Position = 0;
                     buffer = null;
                 }
                 catch // Неупакованные данные не нужны, потому просто пропускаем
                 {
                     Status.Value++;
-                    if(inBuffer!=null)
-                        inBuffer.Close();
-                    Op.sr.Position = ret;
+                    if(unpackedBuffer!=null)
+                        unpackedBuffer.Close();
+                    Op.sr.Position = nextFrame;
                     continue;
                 }
                 finally
@@ -514,19 +513,19 @@ namespace PetkaArchiver
                     // Заполняем бмп
                     while (pixelsLeft > 0)
                     {
-                        int incolor = inBuffer.ReadByte();
-                        int inlight = inBuffer.ReadByte();
-                        if (incolor < 0 || inlight < 0) break;
-                        int currentFrame = ((inlight & 15) << 8) | incolor;
-                        while (inlight >= 0 && pixelsLeft-- > 0)
+                        int lowByte = unpackedBuffer.ReadByte();
+                        int highByte = unpackedBuffer.ReadByte();
+                        if (lowByte < 0 || highByte < 0) break;
+                        int colorIndex = ((highByte & 15) << 8) | lowByte;
+                        while (highByte >= 0 && pixelsLeft-- > 0)
                         {
-                            Op.WriteDword(preBuff[currentFrame]); // Заменяем точку и ищем что там дальше 
-                            inlight -= 16;
+                            Op.WriteDword(palette[colorIndex]); // Заменяем точку и ищем что там дальше 
+                            highByte -= 16;
                         }
                     }
                     // Финальная подготовка
                     Op.sw.Close();
-                    inBuffer.Close();
+                    unpackedBuffer.Close();
                     Status.Value++;
                     k++;
                 }
