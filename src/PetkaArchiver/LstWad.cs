@@ -15,12 +15,12 @@ namespace PetkaArchiver
         public static FileDescription[] OpenArchive(string archivePath)
         {
             //Файл wad или дополнительного файла нет - ошибка открытия архива
-            string wExt = Path.GetExtension(archivePath).ToLower();
-            string archDir = Path.GetDirectoryName(archivePath) + @"\" + Path.GetFileNameWithoutExtension(archivePath);
-            string lExt = Wad;
-            if(wExt == Wad)
-                wExt = lExt = Lst;
-            if(!File.Exists(archDir + lExt))
+            string indexExt = Path.GetExtension(archivePath).ToLower();
+            string basePath = Path.GetDirectoryName(archivePath) + @"\" + Path.GetFileNameWithoutExtension(archivePath);
+            string otherExt = Wad;
+            if(indexExt == Wad)
+                indexExt = otherExt = Lst;
+            if(!File.Exists(basePath + otherExt))
             {
                 Op.ThrowError("Отсутствует другой файл архива или архив имеет неизвестный формат", "Ошибка", "Прервано");
                 return null; 
@@ -29,7 +29,7 @@ namespace PetkaArchiver
             FileDescription[] fd = null;
             try
             {
-                Op.sr = new FileStream(archDir + wExt, FileMode.Open, FileAccess.Read, FileShare.Read);
+                Op.sr = new FileStream(basePath + indexExt, FileMode.Open, FileAccess.Read, FileShare.Read);
                 if(!DetectArchive())
                 {
                     Op.ThrowError("Это не LST-архив!", "Ошибка", "Прервано - ошибка чтения файла");
@@ -68,14 +68,14 @@ namespace PetkaArchiver
         {
             try
             {
-                string wExt = Path.GetExtension(archivePath).ToLower();
-                string archDir = Path.GetDirectoryName(archivePath) + @"\" + Path.GetFileNameWithoutExtension(archivePath);
-                string lExt = Wad;
-                if(wExt == Wad)
-                    wExt = lExt = Lst;
-                if(!File.Exists(archDir + lExt))
+                string indexExt = Path.GetExtension(archivePath).ToLower();
+                string basePath = Path.GetDirectoryName(archivePath) + @"\" + Path.GetFileNameWithoutExtension(archivePath);
+                string otherExt = Wad;
+                if(indexExt == Wad)
+                    indexExt = otherExt = Lst;
+                if(!File.Exists(basePath + otherExt))
                     return false;
-                Op.sr = new FileStream(archDir + wExt, FileMode.Open, FileAccess.Read, FileShare.Read);
+                Op.sr = new FileStream(basePath + indexExt, FileMode.Open, FileAccess.Read, FileShare.Read);
                 return DetectArchive();
             }
             catch(Exception err)
