@@ -313,7 +313,7 @@ namespace PetkaArchiver
         // Меню "О программе..."
         private void About_Click(object sender, EventArgs e)
         {
-            Form2 About = new PetkaArchiver.Form2();
+            Form2 About = new Form2();
             About.ShowDialog();
             About.Dispose();
         }
@@ -675,7 +675,6 @@ namespace PetkaArchiver
             ToolBar_DeleteSelected.Enabled = enabled;
 
             Menu_File_SaveArchive.Enabled = enabled;
-            Menu_File_SaveArchive.Enabled = enabled;
 
             ToolBar_SaveArchive.Enabled = enabled;
             ToolBar_SaveAs.Enabled = enabled;
@@ -690,17 +689,17 @@ namespace PetkaArchiver
                 // Truncates to one decimal instead of rounding. For example, 1536 bytes gives 1536
                 // / 102.4 = 15, then 1.5 КБ. Values from 100 up to 1023 bytes already show in КБ,
                 // so 512 gives 0.5 КБ.
-                double curcount = ((int)((double)count / 102.4)) * 0.1;
+                double curcount = ((int)(count / 102.4)) * 0.1;
                 return curcount.ToString() + " КБ";
             }
             else if (count < 1024 * 1024 * 1024)
             {
-                double curcount = ((int)((double)count / (1024.0 * 102.4))) * 0.1;
+                double curcount = ((int)(count / (1024.0 * 102.4))) * 0.1;
                 return curcount.ToString() + " МБ";
             }
             else
             {
-                double curcount = ((int)((double)count / (1024.0 * 1024.0 * 102.4))) * 0.1;
+                double curcount = ((int)(count / (1024.0 * 1024.0 * 102.4))) * 0.1;
                 return curcount.ToString() + " ГБ";
             }
         }

@@ -20,9 +20,9 @@ namespace PetkaArchiver
                 for(int i = 0; i < filesCount; i++)
                 {
                     fd[i] = new FileDescription();
-                    long iniPos = Op.sr.Position + 80;
+                    long nameEnd = Op.sr.Position + 80;
                     fd[i].RelativePath = Op.ReadString();
-                    Op.sr.Position = iniPos; //В файле может быть мусор после имени
+                    Op.sr.Position = nameEnd; //В файле может быть мусор после имени
                     fd[i].Folder = Archive.ArcFile;
                     fd[i].Offset = Op.ReadDword();
                     fd[i].Size = Op.ReadDword();
@@ -99,7 +99,7 @@ namespace PetkaArchiver
                     if(fileSize > 0xFFFFFFFF)
                         throw new Exception("Файл слишком велик.");
                     Archive.Files[i].Offset = offAddition + Archive.FilesCount * 100;
-                    Archive.Files[i].Size = (uint)fileSize;
+                    Archive.Files[i].Size = fileSize;
                     offAddition += fileSize;
                 }
                 catch
@@ -127,7 +127,7 @@ namespace PetkaArchiver
             //Запись заголовка
             try
             {
-                Op.WriteDword((uint)Archive.FilesCount);
+                Op.WriteDword(Archive.FilesCount);
                 for(int i = 0; i < Archive.FilesCount; i++)
                 {
                     string fName = Archive.Files[i].LastSymbols(62); 
@@ -216,9 +216,9 @@ namespace PetkaArchiver
                 for(int i = 0; i < filesCount; i++)
                 {
                     fd[i] = new FileDescription();
-                    long iniPos = Op.sr.Position + 80;
+                    long nameEnd = Op.sr.Position + 80;
                     fd[i].RelativePath = Op.ReadString();
-                    Op.sr.Position = iniPos; //В файле может быть мусор после имени
+                    Op.sr.Position = nameEnd; //В файле может быть мусор после имени
                     fd[i].Offset = Op.ReadDword();
                     fd[i].Size = Op.ReadDword();
                     fd[i].ArcType = ArcType;
